@@ -46,8 +46,8 @@ namespace ArchiCalcV10
 	
 		/// <summary>
 		/// This is a version of the open-and-export flow without a UI. It loads the plan file given
-		/// in plan and writes seven XML and XSD pairs into folder. If any query fails, it returns
-		/// before writing anything, with no message. It reassigns the form's DataSet and table
+		/// in plan and writes seven XML and XSD pairs into folder. If any query fails, it logs the
+		/// error in LogInfo.txt and writes nothing. It reassigns the form's DataSet and table
 		/// fields without disposing the previous ones.
 		/// </summary>
 		public void MakeXMLOutput	(string plan, string folder)
@@ -485,6 +485,12 @@ namespace ArchiCalcV10
 		}
 		catch(Exception exception)
 			{
+			using(System.IO.StreamWriter writer = new System.IO.StreamWriter("LogInfo.txt"))
+			{
+				writer.WriteLine("Failed to Fill DataAdapter!");
+				writer.WriteLine(exception.Message);
+				writer.WriteLine(DateTime.Now);
+			}
 			return;
 		}
 		

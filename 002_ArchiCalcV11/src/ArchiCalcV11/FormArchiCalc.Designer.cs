@@ -694,7 +694,12 @@ namespace ArchiCalcV11
                 daStoriesParse.Fill(tableStories);
                 daLayersParse.Fill(tableLayers);
             }
-            catch (Exception) {
+            catch (Exception ex) {
+                using (System.IO.StreamWriter writer = new System.IO.StreamWriter("LogInfo.txt")) {
+                    writer.WriteLine("Failed to Fill DataAdapter!");
+                    writer.WriteLine(ex.Message);
+                    writer.WriteLine(DateTime.Now);
+                }
                 return;
             }
 

@@ -14,9 +14,7 @@ namespace ArchiCalcV11 {
     public partial class FormArchiCalc : Form {
 
         /// <summary>
-        /// These tables and the DataSets below are created in MakeXMLOutput. The Clear calls in
-        /// buttonOpenPlan_Click expect them to already exist. If they do not, the clear step throws
-        /// and the handler logs the error and returns.
+        /// These tables and the DataSets are created anew by MakeXMLOutput and by each Open Plan.
         /// </summary>
         private DataTable tableElements = null;
         private DataTable tableKomponente = null;
@@ -59,24 +57,24 @@ namespace ArchiCalcV11 {
             strPlanName = openFileDlgPlan.FileName;
             strFolderName = Path.GetDirectoryName(openFileDlgPlan.FileName);
             try {
-                //flush if something is there
-                Elementi.Clear();
-                Komponente.Clear();
-                KomponenteDis.Clear();
-                LinkElementiKomponente.Clear();
-                Radovi.Clear();
-                LinkElementiRadovi.Clear();
-                Stories.Clear();
-                Layers.Clear();
-                tableElements.Clear();
-                tableKomponente.Clear();
-                tableKomponenteDis.Clear();
-                tableLinkElementiKomponente.Clear();
-                tableRadovi.Clear();
-                tableLinkElementiRadovi.Clear();
-                tableElComponents.Clear();
-                tableStories.Clear();
-                tableLayers.Clear();
+                //start from fresh DataSets and tables, made as MakeXMLOutput makes them
+                Elementi = new DataSet("Elementi");
+                Komponente = new DataSet("Komponente");
+                KomponenteDis = new DataSet("Komponente");
+                LinkElementiKomponente = new DataSet("LinkElementiKomponente");
+                Radovi = new DataSet("Radovi");
+                LinkElementiRadovi = new DataSet("LinkElementiRadovi");
+                Stories = new DataSet("Stories");
+                Layers = new DataSet("Layers");
+                tableElements = new DataTable("element");
+                tableKomponente = new DataTable("komponenta");
+                tableKomponenteDis = new DataTable("komponenta");
+                tableLinkElementiKomponente = new DataTable("LinkElemenatKomponenta");
+                tableRadovi = new DataTable("rad");
+                tableLinkElementiRadovi = new DataTable("LinkElemenatRad");
+                tableElComponents = new DataTable("komponentauelementu");
+                tableStories = new DataTable("story");
+                tableLayers = new DataTable("layer");
             }
             catch (Exception ex) {
                 // StreamWriter with only a path overwrites LogInfo.txt in the current working
