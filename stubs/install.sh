@@ -6,7 +6,7 @@ set -e
 here=$(cd "$(dirname "$0")" && pwd)
 apt-get update -qq
 DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-devel xvfb xauth gcc unixodbc unixodbc-dev \
-  libsqliteodbc sqlite3 cups printer-driver-cups-pdf >/dev/null
+  libsqliteodbc sqlite3 cups printer-driver-cups-pdf poppler-utils >/dev/null
 
 # ODBC driver stand-in, registered under both driver names
 odbc=/usr/lib/$(gcc -print-multiarch)/odbc
@@ -24,3 +24,6 @@ pgrep -x cupsd >/dev/null || cupsd
 for i in $(seq 20); do lpstat -r >/dev/null 2>&1 && break; sleep 0.5; done
 lpadmin -p PDF -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_noopt.ppd -E
 lpadmin -d PDF
+
+# Mono's file dialogs open at the desktop folder and stop on a message when it is not there
+mkdir -p "$HOME/Desktop"

@@ -1572,9 +1572,8 @@ namespace ArchiCalcV10
 			
 			dataGridViewPlan.Visible = true;		
 			
-			// The state is the same one set by the El link Comp button, so preview maps both views
-			// to list index 3.
-			stanje = stanja.ellinkcomp;
+			// Preview maps this view to list index 4, Components link elements.
+			stanje = stanja.complinkel;
 			
 		}
 

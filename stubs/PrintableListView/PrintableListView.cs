@@ -47,6 +47,10 @@ namespace PrintableListView
 
         private void OnPrintPage(object sender, PrintPageEventArgs e)
         {
+            // Mono's printer graphics draws in points while it reports hundredths of an inch; only
+            // there its visible clip is empty.
+            if (e.Graphics.VisibleClipBounds.IsEmpty)
+                e.Graphics.ScaleTransform(0.72f, 0.72f);
             Rectangle bounds = e.MarginBounds;
             float total = 0;
             foreach (ColumnHeader column in Columns)
@@ -81,12 +85,14 @@ namespace PrintableListView
             for (int i = 0; i < Columns.Count && i < cells.Length; i++)
             {
                 float width = Columns[i].Width * scale;
-                using (StringFormat format = new StringFormat(StringFormatFlags.NoWrap))
+                string text = cells[i];
+                while (text.Length > 0 && graphics.MeasureString(text, font).Width > width)
+                    text = text.Substring(0, text.Length - 1);
+                using (StringFormat format = new StringFormat())
                 {
-                    format.Trimming = StringTrimming.EllipsisCharacter;
                     if (Columns[i].TextAlign == HorizontalAlignment.Right)
                         format.Alignment = StringAlignment.Far;
-                    graphics.DrawString(cells[i], font, Brushes.Black, new RectangleF(x, y, width, font.GetHeight(graphics) + 2), format);
+                    graphics.DrawString(text, font, Brushes.Black, format.Alignment == StringAlignment.Far ? x + width : x, y, format);
                 }
                 x += width;
             }

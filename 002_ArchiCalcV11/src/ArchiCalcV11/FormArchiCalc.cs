@@ -740,6 +740,10 @@ namespace ArchiCalcV11 {
             m_btnPrint.Visible = true;
             m_cbFitToPage.Visible = true;
             m_list.Visible = true;
+            // The panel goes above the other views' grids, which stay as they are under it.
+            foreach (Control control in new Control[] { comboBoxPrint, buttonPreview, buttonPrintSetup, buttonPrintClose, m_btnPrint, m_cbFitToPage, m_list }) {
+                control.BringToFront();
+            }
             comboBoxPrint.SelectedIndex = 0;
             // This is called before FillList so the list and buttons use system flat style before
             // they are filled.

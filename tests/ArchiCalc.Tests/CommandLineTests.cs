@@ -1,0 +1,57 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using Xunit;
+
+namespace ArchiCalc.Tests
+{
+    public class CommandLineTests
+    {
+        public static readonly TheoryData<Type> Programs = new TheoryData<Type>
+        {
+            typeof(ArchiCalcV10.FormArchiCalc), typeof(ArchiCalcV11.FormArchiCalc)
+        };
+
+        [Theory, MemberData(nameof(Programs))]
+        public void Export_WritesTheSevenPairsWithTotalsNestingAndRenamedColumns(Type program)
+        {
+            string dir = Ui.NewPlanFolder();
+            string output = Path.Combine(dir, "out");
+            Directory.CreateDirectory(output);
+            Ui.Run("mono", "\"" + Ui.Exe(program) + "\" \"-p" + Path.Combine(dir, "plan.pla") + "\" \"-xd" + output + "\"", dir);
+
+            Assert.Equal(14, Ui.Outputs(output).Length);
+            XElement[] totals = XDocument.Load(Path.Combine(output, "normAGkomponente.xml")).Root.Elements("komponenta").ToArray();
+            Func<string, string> total = name => totals.First(k => (string)k.Element("nazivkomponente") == name).Element("Kolicina").Value;
+            Assert.Equal("12.5", total("Concrete"));
+            Assert.Equal("0.5", total("Mason's mortar"));
+            Assert.Equal("0", total("Door leaf"));
+            XElement slab = XDocument.Load(Path.Combine(output, "normAGlinkelementikomponente.xml")).Root
+                .Elements("LinkElemenatKomponenta").Single(e => (string)e.Element("idelementa") == "61");
+            Assert.Equal("S-01", (string)slab.Element("UserID"));
+            Assert.Equal(new[] { "Concrete", "Reinforcement" }, slab.Elements("komponentauelementu").Select(k => (string)k.Element("nazivkomponente")));
+            Assert.NotNull(XDocument.Load(Path.Combine(output, "normAGradovi.xml")).Root.Element("rad").Element("Code"));
+            Assert.Equal(2, XDocument.Load(Path.Combine(output, "normAGstories.xml")).Root.Elements("story").Count());
+        }
+
+        [Theory, MemberData(nameof(Programs))]
+        public void ASwitchMissing_PrintsTheUsage(Type program)
+        {
+            string dir = Ui.NewPlanFolder();
+            string output = Ui.Run("mono", "\"" + Ui.Exe(program) + "\" \"-p" + Path.Combine(dir, "plan.pla") + "\"", dir);
+            Assert.StartsWith("Usage: ArchiCalc -p", output);
+            Assert.Empty(Ui.Outputs(dir));
+        }
+
+        [Theory, MemberData(nameof(Programs))]
+        public void APlanThatIsNotThere_IsLoggedAndNothingIsWritten(Type program)
+        {
+            string dir = Ui.NewPlanFolder();
+            Ui.Run("mono", "\"" + Ui.Exe(program) + "\" \"-p" + Path.Combine(dir, "missing.pla") + "\" \"-xd" + dir + "\"", dir);
+            Assert.Contains("Failed", File.ReadAllText(Path.Combine(dir, "LogInfo.txt")));
+            Assert.Empty(Ui.Outputs(dir));
+            Assert.False(File.Exists(Path.Combine(dir, "missing.pla")));
+        }
+    }
+}

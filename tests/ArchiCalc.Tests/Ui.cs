@@ -1,0 +1,173 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ArchiCalc.Tests
+{
+    /// <summary>Drives the programs as a user would: their starts, their handlers and their dialogs.</summary>
+    static class Ui
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+        public static readonly string Root = FindRoot();
+
+        static string FindRoot()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "stubs")))
+                dir = Path.GetDirectoryName(dir);
+            return dir;
+        }
+
+        /// <summary>A new folder holding plan.pla, made from the stand-in's SQL script.</summary>
+        public static string NewPlanFolder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "archicalc-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Run("sqlite3", "\"" + Path.Combine(dir, "plan.pla") + "\" \".read '" + Path.Combine(Root, "stubs/odbc/plan.sql") + "'\"", dir);
+            return dir;
+        }
+
+        public static string Run(string program, string arguments, string workingDirectory)
+        {
+            ProcessStartInfo start = new ProcessStartInfo(program, arguments);
+            start.UseShellExecute = false;
+            start.RedirectStandardOutput = true;
+            start.RedirectStandardError = true;
+            start.WorkingDirectory = workingDirectory;
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (Process process = Process.Start(start))
+            {
+                string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
+                process.WaitForExit();
+                return output;
+            }
+        }
+
+        public static string Exe(Type form)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, form.Namespace + ".exe");
+        }
+
+        public static T Get<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, Any).GetValue(target);
+        }
+
+        public static object Call(object target, string method)
+        {
+            MethodInfo info = target.GetType().GetMethod(method, Any, null, new[] { typeof(object), typeof(EventArgs) }, null)
+                ?? target.GetType().GetMethod(method, Any, null, Type.EmptyTypes, null);
+            object[] args = info.GetParameters().Length == 0 ? null : new object[] { null, EventArgs.Empty };
+            try
+            {
+                return info.Invoke(target, args);
+            }
+            catch (TargetInvocationException ex)
+            {
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
+                throw;
+            }
+        }
+
+        /// <summary>Runs action and hands the first modal dialog it opens to answer (a message box the dialog
+        /// raises on its own is confirmed); returns that dialog's title.</summary>
+        public static string Answer(Action action, Action<Form> answer)
+        {
+            string title = null;
+            using (Timer timer = new Timer())
+            {
+                timer.Interval = 300;
+                timer.Tick += delegate
+                {
+                    foreach (Form form in new ArrayList(Application.OpenForms))
+                    {
+                        if (form.Modal && form.GetType().Name == "MessageBoxForm")
+                        {
+                            Press(form, "OK");
+                        }
+                        else if (form.Modal)
+                        {
+                            timer.Stop();
+                            title = form.Text;
+                            answer(form);
+                            return;
+                        }
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return title;
+        }
+
+        /// <summary>Starts a program with no arguments, as a user does, and closes its window once shown.</summary>
+        public static Form StartWindow(Type form)
+        {
+            Form shown = null;
+            using (Timer timer = new Timer())
+            {
+                timer.Interval = 500;
+                timer.Tick += delegate
+                {
+                    foreach (Form open in new ArrayList(Application.OpenForms))
+                    {
+                        if (open.GetType() == form && open.Visible)
+                        {
+                            timer.Stop();
+                            shown = open;
+                            open.Close();
+                        }
+                    }
+                };
+                timer.Start();
+                form.Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
+            }
+            return shown;
+        }
+
+        public static Control Find(Control parent, Predicate<Control> match)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (match(child))
+                    return child;
+                Control found = Find(child, match);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        public static void Press(Form dialog, string text)
+        {
+            ((IButtonControl)Find(dialog, c => c is IButtonControl && c.Text == text)).PerformClick();
+        }
+
+        public static void OpenFile(Form dialog, string path)
+        {
+            Find(dialog, c => c is ComboBox && ((ComboBox)c).DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
+            Press(dialog, "Open");
+        }
+
+        /// <summary>Chooses a folder in Mono's folder dialog, whose tree starts at the desktop, and presses OK.</summary>
+        public static void ChooseFolder(Form dialog, string path)
+        {
+            TreeView tree = (TreeView)Find(dialog, c => c is TreeView);
+            TreeNode node = tree.Nodes[0].Nodes[0];
+            node.GetType().GetProperty("RealPath", Any).SetValue(node, path, null);
+            tree.SelectedNode = node;
+            Press(dialog, "OK");
+        }
+
+        public static string[] Outputs(string folder)
+        {
+            return Directory.GetFiles(folder, "normAG*");
+        }
+    }
+}

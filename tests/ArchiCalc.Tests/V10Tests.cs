@@ -1,0 +1,106 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using ArchiCalcV10;
+using Xunit;
+
+namespace ArchiCalc.Tests
+{
+    public class V10Tests : IDisposable
+    {
+        readonly string dir = Ui.NewPlanFolder();
+        readonly FormArchiCalc form = new FormArchiCalc();
+
+        public V10Tests()
+        {
+            form.Show();
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+            Directory.Delete(dir, true);
+        }
+
+        T Get<T>(string field)
+        {
+            return Ui.Get<T>(form, field);
+        }
+
+        void Open()
+        {
+            Ui.Answer(() => Ui.Call(form, "ButtonOpenPlanClick"), d => Ui.OpenFile(d, Path.Combine(dir, "plan.pla")));
+        }
+
+        [Fact]
+        public void Start_OpensTheMainWindow()
+        {
+            Form shown = Ui.StartWindow(typeof(FormArchiCalc));
+            Assert.Equal("Archi Calc V10", shown.Text);
+            Assert.NotNull(shown.BackgroundImage);
+        }
+
+        [Fact]
+        public void OpenPlan_LoadsTotalsAndEnablesTheButtons_AlsoASecondTime()
+        {
+            Open();
+            Open();
+            Assert.Equal(8, Get<DataTable>("tableElements").Rows.Count);
+            DataRow door = Get<DataTable>("tableKomponenteDis").Select("nazivkomponente = 'Door leaf'")[0];
+            Assert.Equal(0.0, door["Kolicina"]);
+            Assert.True(Get<Button>("buttonKomponenteElementi").Enabled && Get<Button>("buttonExport").Enabled && Get<Button>("buttonPrint").Enabled);
+        }
+
+        [Fact]
+        public void OpenPlan_Cancelled_LoadsNothing()
+        {
+            Ui.Answer(() => Ui.Call(form, "ButtonOpenPlanClick"), d => Ui.Press(d, "Cancel"));
+            Assert.Null(Get<DataTable>("tableElements"));
+            Assert.False(Get<Button>("buttonElementi").Enabled);
+        }
+
+        [Theory]
+        [InlineData("ButtonElementiClick", "tableElements", 8)]
+        [InlineData("ButtonKomponenteClick", "tableKomponenteDis", 6)]
+        [InlineData("ButtonRadoviClick", "tableRadovi", 3)]
+        [InlineData("ButtonElementiKomponenteClick", "tableLinkElementiKomponente", 8)]
+        [InlineData("ButtonKomponenteElementiClick", "tableElComponents", 7)]
+        public void ViewButtons_ShowTheirTableInTheGrid_AfterAnotherView(string button, string table, int rows)
+        {
+            Open();
+            Ui.Call(form, "ButtonRadoviClick");
+            Ui.Call(form, button);
+            DataGridView grid = Get<DataGridView>("dataGridViewPlan");
+            Application.DoEvents();
+            Assert.True(grid.Visible);
+            Assert.Same(Get<DataTable>(table), Get<BindingSource>("bindingSourcePlan").DataSource);
+            Assert.Equal(rows, grid.Rows.Count);
+        }
+
+        [Fact]
+        public void Export_WritesTheSevenPairsIntoTheChosenFolder()
+        {
+            Open();
+            Ui.Answer(() => Ui.Call(form, "ButtonExportClick"), d => Ui.ChooseFolder(d, dir));
+            Assert.Equal(14, Ui.Outputs(dir).Length);
+        }
+
+        [Fact]
+        public void Export_Cancelled_WritesNothing()
+        {
+            Open();
+            Ui.Answer(() => Ui.Call(form, "ButtonExportClick"), d => Ui.Press(d, "Cancel"));
+            Assert.Empty(Ui.Outputs(dir));
+            Assert.Empty(Directory.GetFiles(Directory.GetCurrentDirectory(), "*normAG*"));
+        }
+
+        [Fact]
+        public void Close_ReleasesTheTablesAndClosesTheWindow()
+        {
+            Open();
+            Ui.Call(form, "ButtonCloseClick");
+            Assert.True(form.IsDisposed);
+        }
+    }
+}

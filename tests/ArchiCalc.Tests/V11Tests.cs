@@ -1,0 +1,112 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ArchiCalcV11;
+using Xunit;
+
+namespace ArchiCalc.Tests
+{
+    public class V11Tests : IDisposable
+    {
+        readonly string dir = Ui.NewPlanFolder();
+        readonly FormArchiCalc form = new FormArchiCalc();
+
+        public V11Tests()
+        {
+            form.Show();
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+            Directory.Delete(dir, true);
+        }
+
+        T Get<T>(string field)
+        {
+            return Ui.Get<T>(form, field);
+        }
+
+        void Open()
+        {
+            Ui.Answer(() => Ui.Call(form, "buttonOpenPlan_Click"), d => Ui.OpenFile(d, Path.Combine(dir, "plan.pla")));
+        }
+
+        string[] VisibleGrids()
+        {
+            return form.Controls.OfType<DataGridView>().Where(g => g.Visible).Select(g => g.Name).OrderBy(n => n).ToArray();
+        }
+
+        [Fact]
+        public void Start_OpensTheMainWindow()
+        {
+            Form shown = Ui.StartWindow(typeof(FormArchiCalc));
+            Assert.Equal("Archi Calc V11", shown.Text);
+            Assert.NotNull(shown.BackgroundImage);
+        }
+
+        [Fact]
+        public void OpenPlan_LoadsTotalsAndEnablesTheButtons_AlsoASecondTime()
+        {
+            Open();
+            Open();
+            Assert.False(File.Exists("LogInfo.txt") && File.GetLastWriteTime("LogInfo.txt") > DateTime.Now.AddMinutes(-1));
+            Assert.Equal(8, Get<DataTable>("tableElements").Rows.Count);
+            DataRow concrete = Get<DataTable>("tableKomponenteDis").Select("nazivkomponente = 'Concrete'")[0];
+            Assert.Equal(12.5, concrete["Kolicina"]);
+            Assert.True(Get<Button>("buttonElementiKomponente").Enabled && Get<Button>("buttonExport").Enabled && Get<Button>("buttonPrint").Enabled);
+        }
+
+        [Fact]
+        public void OpenPlan_Cancelled_LoadsNothing()
+        {
+            Ui.Answer(() => Ui.Call(form, "buttonOpenPlan_Click"), d => Ui.Press(d, "Cancel"));
+            Assert.False(Get<Button>("buttonElementi").Enabled);
+        }
+
+        [Fact]
+        public void ViewButtons_EachShowsItsOwnGrid()
+        {
+            Open();
+            Ui.Call(form, "buttonElementi_Click");
+            Assert.Equal(new[] { "dataGridViewElementi" }, VisibleGrids());
+            Assert.Equal(8, Get<DataGridView>("dataGridViewElementi").Rows.Count);
+            Ui.Call(form, "buttonKomponente_Click");
+            Assert.Equal(new[] { "dataGridViewKomponente" }, VisibleGrids());
+            Assert.Equal(7, Get<DataGridView>("dataGridViewKomponente").Rows.Count);
+            Ui.Call(form, "buttonRadovi_Click");
+            Assert.Equal(new[] { "dataGridViewRadovi" }, VisibleGrids());
+            Assert.Equal(3, Get<DataGridView>("dataGridViewRadovi").Rows.Count);
+        }
+
+        [Fact]
+        public void ElLinkComp_ShowsTheComponentsOfTheSelectedElement()
+        {
+            Open();
+            Ui.Call(form, "buttonElementiKomponente_Click");
+            Assert.Equal(new[] { "dataGridViewPrimary", "dataGridViewSecondary" }, VisibleGrids());
+            DataGridView secondary = Get<DataGridView>("dataGridViewSecondary");
+            CurrencyManager elements = (CurrencyManager)form.BindingContext[Get<DataSet>("LinkElementiKomponente"), "LinkElemenatKomponenta"];
+            elements.Position = Enumerable.Range(0, elements.Count).First(i => ((DataRowView)elements.List[i])["idelementa"].Equals(61));
+            Application.DoEvents();
+            Assert.Equal(new[] { "Concrete", "Reinforcement" }, secondary.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["nazivkomponente"].Value));
+        }
+
+        [Fact]
+        public void Export_WritesTheSevenPairsIntoThePlansFolder()
+        {
+            Open();
+            Ui.Answer(() => Ui.Call(form, "buttonExport_Click"), d => Ui.ChooseFolder(d, dir));
+            Assert.Equal(14, Ui.Outputs(dir).Length);
+        }
+
+        [Fact]
+        public void Close_ClosesTheWindow()
+        {
+            Ui.Call(form, "buttonClose_Click");
+            Assert.True(form.IsDisposed);
+        }
+    }
+}
