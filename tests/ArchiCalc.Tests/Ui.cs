@@ -10,6 +10,36 @@ using Xunit;
 
 namespace ArchiCalc.Tests
 {
+    /// <summary>A shown main window and a folder holding a new plan for it.</summary>
+    public abstract class FormFixture<TForm> : IDisposable where TForm : Form, new()
+    {
+        protected readonly string dir = Ui.NewPlanFolder();
+        protected readonly TForm form = new TForm();
+        readonly string openHandler;
+
+        protected FormFixture(string openHandler)
+        {
+            this.openHandler = openHandler;
+            form.Show();
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+            Directory.Delete(dir, true);
+        }
+
+        protected T Get<T>(string field)
+        {
+            return Ui.Get<T>(form, field);
+        }
+
+        protected void Open()
+        {
+            Ui.Answer(() => Ui.Call(form, openHandler), d => Ui.OpenFile(d, Path.Combine(dir, "plan.pla")));
+        }
+    }
+
     /// <summary>Drives the programs as a user would: their starts, their handlers and their dialogs.</summary>
     static class Ui
     {

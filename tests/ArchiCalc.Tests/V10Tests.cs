@@ -7,30 +7,10 @@ using Xunit;
 
 namespace ArchiCalc.Tests
 {
-    public class V10Tests : IDisposable
+    public class V10Tests : FormFixture<FormArchiCalc>
     {
-        readonly string dir = Ui.NewPlanFolder();
-        readonly FormArchiCalc form = new FormArchiCalc();
-
-        public V10Tests()
+        public V10Tests() : base("ButtonOpenPlanClick")
         {
-            form.Show();
-        }
-
-        public void Dispose()
-        {
-            form.Dispose();
-            Directory.Delete(dir, true);
-        }
-
-        T Get<T>(string field)
-        {
-            return Ui.Get<T>(form, field);
-        }
-
-        void Open()
-        {
-            Ui.Answer(() => Ui.Call(form, "ButtonOpenPlanClick"), d => Ui.OpenFile(d, Path.Combine(dir, "plan.pla")));
         }
 
         [Fact]

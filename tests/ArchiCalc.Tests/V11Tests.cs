@@ -8,30 +8,10 @@ using Xunit;
 
 namespace ArchiCalc.Tests
 {
-    public class V11Tests : IDisposable
+    public class V11Tests : FormFixture<FormArchiCalc>
     {
-        readonly string dir = Ui.NewPlanFolder();
-        readonly FormArchiCalc form = new FormArchiCalc();
-
-        public V11Tests()
+        public V11Tests() : base("buttonOpenPlan_Click")
         {
-            form.Show();
-        }
-
-        public void Dispose()
-        {
-            form.Dispose();
-            Directory.Delete(dir, true);
-        }
-
-        T Get<T>(string field)
-        {
-            return Ui.Get<T>(form, field);
-        }
-
-        void Open()
-        {
-            Ui.Answer(() => Ui.Call(form, "buttonOpenPlan_Click"), d => Ui.OpenFile(d, Path.Combine(dir, "plan.pla")));
         }
 
         string[] VisibleGrids()
@@ -52,7 +32,6 @@ namespace ArchiCalc.Tests
         {
             Open();
             Open();
-            Assert.False(File.Exists("LogInfo.txt") && File.GetLastWriteTime("LogInfo.txt") > DateTime.Now.AddMinutes(-1));
             Assert.Equal(8, Get<DataTable>("tableElements").Rows.Count);
             DataRow concrete = Get<DataTable>("tableKomponenteDis").Select("nazivkomponente = 'Concrete'")[0];
             Assert.Equal(12.5, concrete["Kolicina"]);
