@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using System.Xml.Linq;
 using Xunit;
 
@@ -12,6 +13,16 @@ namespace ArchiCalc.Tests
         {
             typeof(ArchiCalcV10.FormArchiCalc), typeof(ArchiCalcV11.FormArchiCalc)
         };
+
+        [Theory]
+        [InlineData(typeof(ArchiCalcV10.FormArchiCalc), "Archi Calc V10")]
+        [InlineData(typeof(ArchiCalcV11.FormArchiCalc), "Archi Calc V11")]
+        public void NoArguments_OpensTheMainWindow(Type program, string title)
+        {
+            Form shown = Ui.StartWindow(program);
+            Assert.Equal(title, shown.Text);
+            Assert.NotNull(shown.BackgroundImage);
+        }
 
         [Theory, MemberData(nameof(Programs))]
         public void Export_WritesTheSevenPairsWithTotalsNestingAndRenamedColumns(Type program)

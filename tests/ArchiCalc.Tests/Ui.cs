@@ -57,7 +57,7 @@ namespace ArchiCalc.Tests
         /// <summary>A new folder holding plan.pla, made from the stand-in's SQL script.</summary>
         public static string NewPlanFolder()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "archicalc-" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(Path.GetTempPath(), "archicalc-" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Directory.CreateDirectory(dir);
             Run("sqlite3", "\"" + Path.Combine(dir, "plan.pla") + "\" \".read '" + Path.Combine(Root, "stubs/odbc/plan.sql") + "'\"", dir);
             return dir;
@@ -106,10 +106,9 @@ namespace ArchiCalc.Tests
         }
 
         /// <summary>Runs action and hands the first modal dialog it opens to answer (a message box the dialog
-        /// raises on its own is confirmed); returns that dialog's title.</summary>
-        public static string Answer(Action action, Action<Form> answer)
+        /// raises on its own is confirmed).</summary>
+        public static void Answer(Action action, Action<Form> answer)
         {
-            string title = null;
             using (Timer timer = new Timer())
             {
                 timer.Interval = 300;
@@ -124,7 +123,6 @@ namespace ArchiCalc.Tests
                         else if (form.Modal)
                         {
                             timer.Stop();
-                            title = form.Text;
                             answer(form);
                             return;
                         }
@@ -133,7 +131,6 @@ namespace ArchiCalc.Tests
                 timer.Start();
                 action();
             }
-            return title;
         }
 
         /// <summary>Starts a program with no arguments, as a user does, and closes its window once shown.</summary>

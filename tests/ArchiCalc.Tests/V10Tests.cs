@@ -14,14 +14,6 @@ namespace ArchiCalc.Tests
         }
 
         [Fact]
-        public void Start_OpensTheMainWindow()
-        {
-            Form shown = Ui.StartWindow(typeof(FormArchiCalc));
-            Assert.Equal("Archi Calc V10", shown.Text);
-            Assert.NotNull(shown.BackgroundImage);
-        }
-
-        [Fact]
         public void OpenPlan_LoadsTotalsAndEnablesTheButtons_AlsoASecondTime()
         {
             Open();
