@@ -1485,12 +1485,14 @@ namespace ArchiCalcV10
 		void ButtonElementiClick(object sender, EventArgs e)
 		{
 		
-			// Binding is suspended before DataSource is swapped, so the grid does not try to
-			// update from the old table while columns change.
+			// The grid is unbound and binding suspended before DataSource is swapped, so the grid
+			// does not try to update from the old table; bound again, it builds the new columns.
+			dataGridViewPlan.DataSource = null;
 			if(bindingSourcePlan.DataSource != null)
 				bindingSourcePlan.SuspendBinding();
 
 			bindingSourcePlan.DataSource = tableElements;
+			dataGridViewPlan.DataSource = bindingSourcePlan;
 
 			dataGridViewPlan.Visible = true;	
 			
@@ -1506,10 +1508,12 @@ namespace ArchiCalcV10
 		{
 		
 			
+			dataGridViewPlan.DataSource = null;
 			if(bindingSourcePlan.DataSource != null)
 				bindingSourcePlan.SuspendBinding();
 
 			bindingSourcePlan.DataSource =	tableKomponenteDis;
+			dataGridViewPlan.DataSource = bindingSourcePlan;
 
 			dataGridViewPlan.Visible = true;		
 			
@@ -1524,10 +1528,12 @@ namespace ArchiCalcV10
 		{
 			
 						
+			dataGridViewPlan.DataSource = null;
 			if(bindingSourcePlan.DataSource != null)
 				bindingSourcePlan.SuspendBinding();
 
 			bindingSourcePlan.DataSource =	tableRadovi;
+			dataGridViewPlan.DataSource = bindingSourcePlan;
 
 		
 			dataGridViewPlan.Visible = true;		
@@ -1544,10 +1550,12 @@ namespace ArchiCalcV10
 		{
 		
 			
+			dataGridViewPlan.DataSource = null;
 			if(bindingSourcePlan.DataSource != null)
 				bindingSourcePlan.SuspendBinding();
 
 			bindingSourcePlan.DataSource =	tableLinkElementiKomponente;
+			dataGridViewPlan.DataSource = bindingSourcePlan;
 
 			
 			dataGridViewPlan.Visible = true;		
@@ -1565,10 +1573,12 @@ namespace ArchiCalcV10
 		
 			
 			
+			dataGridViewPlan.DataSource = null;
 			if(bindingSourcePlan.DataSource != null)
 				bindingSourcePlan.SuspendBinding();
 
 			bindingSourcePlan.DataSource =	tableElComponents;
+			dataGridViewPlan.DataSource = bindingSourcePlan;
 			
 			dataGridViewPlan.Visible = true;		
 			

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using ArchiCalcV10;
 using Xunit;
@@ -41,12 +42,16 @@ namespace ArchiCalc.Tests
         public void ViewButtons_ShowTheirTableInTheGrid_AfterAnotherView(string button, string table, int rows)
         {
             Open();
-            Ui.Call(form, "ButtonRadoviClick");
-            Ui.Call(form, button);
             DataGridView grid = Get<DataGridView>("dataGridViewPlan");
+            Ui.Call(form, "ButtonElementiClick");
+            grid.Refresh();
+            Ui.Call(form, button);
+            grid.Refresh();
             Application.DoEvents();
             Assert.True(grid.Visible);
             Assert.Same(Get<DataTable>(table), Get<BindingSource>("bindingSourcePlan").DataSource);
+            Assert.Equal(Get<DataTable>(table).Columns.Cast<DataColumn>().Select(c => c.ColumnName),
+                grid.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.Index).Select(c => c.DataPropertyName));
             Assert.Equal(rows, grid.Rows.Count);
         }
 
