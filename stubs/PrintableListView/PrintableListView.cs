@@ -29,11 +29,14 @@ namespace PrintableListView
 
         public void PrintPreview()
         {
+            // Mono's preview leaves its preview controller on the document: put the printer's back.
+            PrintController controller = m_doc.PrintController;
             using (PrintPreviewDialog dlg = new PrintPreviewDialog())
             {
                 dlg.Document = m_doc;
                 dlg.ShowDialog();
             }
+            m_doc.PrintController = controller;
         }
 
         public void PageSetup()

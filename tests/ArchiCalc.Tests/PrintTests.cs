@@ -121,10 +121,11 @@ namespace ArchiCalc.Tests
         }
 
         [Theory, MemberData(nameof(Programs))]
-        public void Print_APdfWithTitleHeadersAndRowsComesOut(string program)
+        public void Print_AfterPreview_APdfWithTitleHeadersAndRowsComesOut(string program)
         {
             Opened(program);
             Choose(2);
+            Ui.Answer(() => Ui.Call(form, V10 ? "ButtonPreviewClick1" : "buttonPreview_Click_1"), d => d.Close());
             string text = Ui.Run("pdftotext", "\"" + PrintToPdf() + "\" -", dir);
             Assert.Contains("Works in " + Path.Combine(dir, "plan.pla") + " project", text);
             Assert.Contains("shorttext", text);

@@ -54,10 +54,11 @@ namespace ArchiCalc.Tests
             return dir;
         }
 
-        /// <summary>A new folder holding plan.pla, made from the stand-in's SQL script.</summary>
+        /// <summary>A new folder holding plan.pla, made from the stand-in's SQL script. Its name has digits
+        /// only: a printed "ff" becomes a ligature that pdftotext does not read back.</summary>
         public static string NewPlanFolder()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "archicalc-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            string dir = Path.Combine(Path.GetTempPath(), "archicalc-" + (uint)Guid.NewGuid().GetHashCode() % 100000000);
             Directory.CreateDirectory(dir);
             Run("sqlite3", "\"" + Path.Combine(dir, "plan.pla") + "\" \".read '" + Path.Combine(Root, "stubs/odbc/plan.sql") + "'\"", dir);
             return dir;
