@@ -413,7 +413,8 @@ namespace ArchiCalcV11
 
         #endregion
 
-        public void MakeXMLOutput(string plan, string folder) {
+        // MakeXMLOutput and each Open Plan start from fresh DataSets and tables.
+        private void NewDataSetsAndTables() {
             // clean up DataSets
             Elementi = new System.Data.DataSet("Elementi");
             Komponente = new System.Data.DataSet("Komponente");
@@ -433,6 +434,10 @@ namespace ArchiCalcV11
             tableElComponents = new DataTable("komponentauelementu");
             tableStories = new DataTable("story");
             tableLayers = new DataTable("layer");
+        }
+
+        public void MakeXMLOutput(string plan, string folder) {
+            NewDataSetsAndTables();
 
             string connect = @"DRIVER={ArchiCAD Plan ODBC Driver v11.0.0}; PLANFILE=" + plan + ";";
             OdbcConnection odbcPlan = new OdbcConnection(connect);

@@ -57,24 +57,7 @@ namespace ArchiCalcV11 {
             strPlanName = openFileDlgPlan.FileName;
             strFolderName = Path.GetDirectoryName(openFileDlgPlan.FileName);
             try {
-                //start from fresh DataSets and tables, made as MakeXMLOutput makes them
-                Elementi = new DataSet("Elementi");
-                Komponente = new DataSet("Komponente");
-                KomponenteDis = new DataSet("Komponente");
-                LinkElementiKomponente = new DataSet("LinkElementiKomponente");
-                Radovi = new DataSet("Radovi");
-                LinkElementiRadovi = new DataSet("LinkElementiRadovi");
-                Stories = new DataSet("Stories");
-                Layers = new DataSet("Layers");
-                tableElements = new DataTable("element");
-                tableKomponente = new DataTable("komponenta");
-                tableKomponenteDis = new DataTable("komponenta");
-                tableLinkElementiKomponente = new DataTable("LinkElemenatKomponenta");
-                tableRadovi = new DataTable("rad");
-                tableLinkElementiRadovi = new DataTable("LinkElemenatRad");
-                tableElComponents = new DataTable("komponentauelementu");
-                tableStories = new DataTable("story");
-                tableLayers = new DataTable("layer");
+                NewDataSetsAndTables();
             }
             catch (Exception ex) {
                 // StreamWriter with only a path overwrites LogInfo.txt in the current working
