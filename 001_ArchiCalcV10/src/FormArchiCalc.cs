@@ -47,7 +47,7 @@ namespace ArchiCalcV10
 		/// <summary>
 		/// This is a version of the open-and-export flow without a UI. It loads the plan file given
 		/// in plan and writes seven XML and XSD pairs into folder. If any query fails, it logs the
-		/// error in LogInfo.txt and writes nothing. It reassigns the form's DataSet and table
+		/// error in LogInfo.txt, writes nothing and throws it on. It reassigns the form's DataSet and table
 		/// fields without disposing the previous ones.
 		/// </summary>
 		public void MakeXMLOutput	(string plan, string folder)
@@ -91,7 +91,7 @@ namespace ArchiCalcV10
 				
 		string stringElColumn = "SELECT (ID) as idelementa, ('Column') as tipelementa, (USERID) as userid, " +
 						"(LAYER_ID) as layerid, (STORY_ID) as storyid, (HEIGHT) as height, (CORE_DEPTH) as length, (CORE_WIDTH) as thickness, " +
-						"(VOLUME) as volume, (AREA) as surface_A, (COLUMN_ANGLE) as base_elevation FROM COLUMNS";	
+						"(VOLUME) as volume, (AREA) as surface_A, (BASE_ELEVATION) as base_elevation FROM COLUMNS";	
 						
 		string stringElDoor = "SELECT (ID) as idelementa, ('Door') as tipelementa, (USERID) as userid, " +						
 						"(LAYER_ID) as layerid, (STORY_ID) as storyid, (HEIGHT) as height, (WIDTH) as length, (FRAME_THICKNESS) as thickness, " +				
@@ -245,8 +245,8 @@ namespace ArchiCalcV10
 		string stringCompPriceZone =  "SELECT (NAME) as nazivkomponente, (KEY_CODE) as KeyCode, (CODE) as Code, (QUANTITY) as Kolicina FROM COMPONENTS_OF_ZONES";						
 		
 		// These DISTINCT queries build the component list, one row per (name, KeyCode, Code)
-		// within one element type. The same component used on walls and slabs still gives two
-		// rows, and each row gets the full cross-type total.
+		// within one element type. The same component used on walls and slabs gives two rows,
+		// which are merged into one once all types are loaded.
 		string stringCompPriceBeamP =  "SELECT DISTINCT (NAME) as nazivkomponente, (KEY_CODE) as KeyCode, (CODE) as Code FROM COMPONENTS_OF_BEAMS";
 		string stringCompPriceColumnP =  "SELECT DISTINCT (NAME) as nazivkomponente, (KEY_CODE) as KeyCode, (CODE) as Code FROM COMPONENTS_OF_COLUMNS";
 		string stringCompPriceDoorP =  "SELECT DISTINCT (NAME) as nazivkomponente, (KEY_CODE) as KeyCode, (CODE) as Code FROM COMPONENTS_OF_DOORS";
@@ -385,7 +385,8 @@ namespace ArchiCalcV10
 			
 		// The adapters are given the connection string, not this connection, so each Fill opens
 		// and closes its own connection. This one is opened but not passed to any adapter.
-		OdbcConnection MyConnection = new OdbcConnection(connectionStr);
+		using(OdbcConnection MyConnection = new OdbcConnection(connectionStr))
+		{
 
 		MyConnection.Open();
 		// Beam	
@@ -480,6 +481,7 @@ namespace ArchiCalcV10
 		
 		adapterStories.Fill(tableStories);
 		adapterLayers.Fill(tableLayers);
+		}
 		
 		
 		}
@@ -491,7 +493,7 @@ namespace ArchiCalcV10
 				writer.WriteLine(exception.Message);
 				writer.WriteLine(DateTime.Now);
 			}
-			return;
+			throw;
 		}
 		
 		// A DataTable can belong to only one DataSet. Each table is therefore added to exactly one
@@ -499,6 +501,7 @@ namespace ArchiCalcV10
 		Elementi.Tables.Add(tableElements);
 
 		Komponente.Tables.Add(tableKomponente);
+		tableKomponenteDis = tableKomponenteDis.DefaultView.ToTable(true, "nazivkomponente", "KeyCode", "Code");
 	    KomponenteDis.Tables.Add(tableKomponenteDis);
 		
 		Stories.Tables.Add(tableStories);
@@ -544,11 +547,12 @@ namespace ArchiCalcV10
 						// Single quotes in the name are doubled so the name stays one string
 						// literal inside the filter expression. A name like O'Neil becomes
 						// 'O''Neil'.
-						strFilter = "nazivkomponente = '" + tableKomponenteDis.Rows[i]["nazivkomponente"].ToString().Replace("'", "''") + "'";
+						strFilter = "nazivkomponente = '" + tableKomponenteDis.Rows[i]["nazivkomponente"].ToString().Replace("'", "''") + "'" +
+							" AND IsNull(KeyCode, '') = '" + tableKomponenteDis.Rows[i]["KeyCode"].ToString().Replace("'", "''") + "'" +
+							" AND IsNull(Code, '') = '" + tableKomponenteDis.Rows[i]["Code"].ToString().Replace("'", "''") + "'";
 						// Compute sums Kolicina over every row in tableKomponente with this name,
-						// across all element types. For example, "Brick" rows of 2.5 and 4 give
-						// 6.5. The filter matches on name only, so distinct rows that share a name
-						// but differ in KeyCode or Code each get the same total.
+						// KeyCode and Code, across all element types. For example, "Brick" rows of
+						// 2.5 and 4 give 6.5.
 						ret = tableKomponente.Compute("Sum(Kolicina)", strFilter);
 					}
 					catch(Exception excep) 
@@ -871,6 +875,15 @@ namespace ArchiCalcV10
 		
 		// Enable disable buttons
 		buttonOpenPlan.Enabled = false;
+		// The sets were just emptied, so the lists stay closed until this plan has loaded.
+		buttonElementi.Enabled = false;
+		buttonKomponente.Enabled = false;
+		buttonRadovi.Enabled = false;
+		buttonElementiKomponente.Enabled = false;
+		buttonKomponenteElementi.Enabled = false;
+		buttonExport.Enabled = false;
+		buttonPrint.Enabled = false;
+		dataGridViewPlan.Visible = false;
 
 		
 		// Show progress bar
@@ -890,7 +903,7 @@ namespace ArchiCalcV10
 				
 		string stringElColumn = "SELECT (ID) as idelementa, ('Column') as tipelementa, (USERID) as userid, " +
 						"(LAYER_ID) as layerid, (STORY_ID) as storyid, (HEIGHT) as height, (CORE_DEPTH) as length, (CORE_WIDTH) as thickness, " +
-						"(VOLUME) as volume, (AREA) as surface_A, (COLUMN_ANGLE) as base_elevation FROM COLUMNS";	
+						"(VOLUME) as volume, (AREA) as surface_A, (BASE_ELEVATION) as base_elevation FROM COLUMNS";	
 						
 		string stringElDoor = "SELECT (ID) as idelementa, ('Door') as tipelementa, (USERID) as userid, " +						
 						"(LAYER_ID) as layerid, (STORY_ID) as storyid, (HEIGHT) as height, (WIDTH) as length, (FRAME_THICKNESS) as thickness, " +				
@@ -1172,7 +1185,8 @@ namespace ArchiCalcV10
 			
 		// The adapters are given the connection string, not this connection, so each Fill opens
 		// and closes its own connection. This one is opened but not passed to any adapter.
-		OdbcConnection MyConnection = new OdbcConnection(connectionStr);
+		using(OdbcConnection MyConnection = new OdbcConnection(connectionStr))
+		{
 
 		MyConnection.Open();
 	
@@ -1280,6 +1294,7 @@ namespace ArchiCalcV10
 		
 		adapterStories.Fill(tableStories);
 		adapterLayers.Fill(tableLayers);
+		}
 		
 		
 		}
@@ -1298,6 +1313,7 @@ namespace ArchiCalcV10
 		Elementi.Tables.Add(tableElements);
 
 		Komponente.Tables.Add(tableKomponente);
+		tableKomponenteDis = tableKomponenteDis.DefaultView.ToTable(true, "nazivkomponente", "KeyCode", "Code");
 	    KomponenteDis.Tables.Add(tableKomponenteDis);
 		
 		Stories.Tables.Add(tableStories);
@@ -1343,11 +1359,12 @@ namespace ArchiCalcV10
 						// Single quotes in the name are doubled so the name stays one string
 						// literal inside the filter expression. A name like O'Neil becomes
 						// 'O''Neil'.
-						strFilter = "nazivkomponente = '" + tableKomponenteDis.Rows[i]["nazivkomponente"].ToString().Replace("'", "''") + "'";
+						strFilter = "nazivkomponente = '" + tableKomponenteDis.Rows[i]["nazivkomponente"].ToString().Replace("'", "''") + "'" +
+							" AND IsNull(KeyCode, '') = '" + tableKomponenteDis.Rows[i]["KeyCode"].ToString().Replace("'", "''") + "'" +
+							" AND IsNull(Code, '') = '" + tableKomponenteDis.Rows[i]["Code"].ToString().Replace("'", "''") + "'";
 						// Compute sums Kolicina over every row in tableKomponente with this name,
-						// across all element types. For example, "Brick" rows of 2.5 and 4 give
-						// 6.5. The filter matches on name only, so distinct rows that share a name
-						// but differ in KeyCode or Code each get the same total.
+						// KeyCode and Code, across all element types. For example, "Brick" rows of
+						// 2.5 and 4 give 6.5.
 						ret = tableKomponente.Compute("Sum(Kolicina)", strFilter);
 					}
 					catch(Exception excep) 

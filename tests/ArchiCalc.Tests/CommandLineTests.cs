@@ -34,10 +34,14 @@ namespace ArchiCalc.Tests
 
             Assert.Equal(14, Ui.Outputs(output).Length);
             XElement[] totals = XDocument.Load(Path.Combine(output, "normAGkomponente.xml")).Root.Elements("komponenta").ToArray();
-            Func<string, string> total = name => totals.First(k => (string)k.Element("nazivkomponente") == name).Element("Kolicina").Value;
-            Assert.Equal("12.5", total("Concrete"));
-            Assert.Equal("0.5", total("Mason's mortar"));
-            Assert.Equal("0", total("Door leaf"));
+            Func<string, string> total = code => totals.Single(k => (string)k.Element("Code") == code).Element("Kolicina").Value;
+            Assert.Equal("12.5", total("C-01"));
+            Assert.Equal("0.27", total("C-02"));
+            Assert.Equal("0.5", total("M-01"));
+            Assert.Equal("0", total("D-01"));
+            Assert.Equal(5, totals.Length);
+            Assert.Equal("0.5", XDocument.Load(Path.Combine(output, "normAGelementi.xml")).Root.Elements("element")
+                .Single(e => (string)e.Element("idelementa") == "11").Element("base_elevation").Value);
             XElement slab = XDocument.Load(Path.Combine(output, "normAGlinkelementikomponente.xml")).Root
                 .Elements("LinkElemenatKomponenta").Single(e => (string)e.Element("idelementa") == "61");
             Assert.Equal("S-01", (string)slab.Element("UserID"));
@@ -56,10 +60,11 @@ namespace ArchiCalc.Tests
         }
 
         [Theory, MemberData(nameof(Programs))]
-        public void APlanThatIsNotThere_IsLoggedAndNothingIsWritten(Type program)
+        public void APlanThatIsNotThere_IsLoggedAndFailsTheRunAndNothingIsWritten(Type program)
         {
             string dir = Ui.NewPlanFolder();
             Ui.Run("mono", "\"" + Ui.Exe(program) + "\" \"-p" + Path.Combine(dir, "missing.pla") + "\" \"-xd" + dir + "\"", dir);
+            Assert.NotEqual(0, Ui.ExitCode);
             Assert.Contains("Failed", File.ReadAllText(Path.Combine(dir, "LogInfo.txt")));
             Assert.Empty(Ui.Outputs(dir));
             Assert.False(File.Exists(Path.Combine(dir, "missing.pla")));

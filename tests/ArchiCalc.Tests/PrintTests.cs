@@ -92,8 +92,8 @@ namespace ArchiCalc.Tests
         }
 
         [Theory]
-        [InlineData("V10", new[] { 8, 7, 3, 8, 4 }, new[] { "Elements in ", "Components in ", "Works in ", "Elements Link Components in ", "Elements Link Works in " })]
-        [InlineData("V11", new[] { 8, 7, 3 }, new[] { "Elements in ", "Components in ", "Works in " })]
+        [InlineData("V10", new[] { 8, 8, 3, 8, 4 }, new[] { "Elements in ", "Components in ", "Works in ", "Elements Link Components in ", "Elements Link Works in " })]
+        [InlineData("V11", new[] { 8, 8, 3 }, new[] { "Elements in ", "Components in ", "Works in " })]
         public void ListChoice_FillsTheChosenTable_WithTitleAlignedHeadersAndFit(string program, int[] rows, string[] titles)
         {
             List list = Opened(program);

@@ -34,9 +34,23 @@ namespace ArchiCalc.Tests
             return Ui.Get<T>(form, field);
         }
 
-        protected void Open()
+        protected void Open(string plan = "plan.pla")
         {
-            Ui.Answer(() => Ui.Call(form, openHandler), d => Ui.OpenFile(d, Path.Combine(dir, "plan.pla")));
+            Ui.Answer(() => Ui.Call(form, openHandler), d => Ui.OpenFile(d, Path.Combine(dir, plan)));
+        }
+
+        /// <summary>Opens the plan, then a file that is no plan, whose failure is confirmed.</summary>
+        protected void OpenAGoodThenABadPlan()
+        {
+            Open();
+            File.WriteAllText(Path.Combine(dir, "bad.pla"), "not a plan");
+            Open("bad.pla");
+        }
+
+        /// <summary>Whether this process holds a file of the plan's folder open.</summary>
+        protected bool HoldsAPlanOpen()
+        {
+            return Ui.Run("ls", "-l /proc/" + Process.GetCurrentProcess().Id + "/fd", dir).Contains(dir);
         }
     }
 
@@ -64,6 +78,8 @@ namespace ArchiCalc.Tests
             return dir;
         }
 
+        public static int ExitCode;
+
         public static string Run(string program, string arguments, string workingDirectory)
         {
             ProcessStartInfo start = new ProcessStartInfo(program, arguments);
@@ -76,6 +92,7 @@ namespace ArchiCalc.Tests
             {
                 string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
                 process.WaitForExit();
+                ExitCode = process.ExitCode;
                 return output;
             }
         }
@@ -106,8 +123,8 @@ namespace ArchiCalc.Tests
             }
         }
 
-        /// <summary>Runs action and hands the first modal dialog it opens to answer (a message box the dialog
-        /// raises on its own is confirmed).</summary>
+        /// <summary>Runs action and hands the first modal dialog it opens to answer (a message box is
+        /// confirmed).</summary>
         public static void Answer(Action action, Action<Form> answer)
         {
             using (Timer timer = new Timer())
@@ -121,10 +138,11 @@ namespace ArchiCalc.Tests
                         {
                             Press(form, "OK");
                         }
-                        else if (form.Modal)
+                        else if (form.Modal && answer != null)
                         {
-                            timer.Stop();
-                            answer(form);
+                            Action<Form> first = answer;
+                            answer = null;
+                            first(form);
                             return;
                         }
                     }

@@ -22,7 +22,18 @@ namespace ArchiCalc.Tests
             Assert.Equal(8, Get<DataTable>("tableElements").Rows.Count);
             DataRow door = Get<DataTable>("tableKomponenteDis").Select("nazivkomponente = 'Door leaf'")[0];
             Assert.Equal(0.0, door["Kolicina"]);
+            Assert.Equal(new object[] { 12.5, 0.27 }, Get<DataTable>("tableKomponenteDis").Select("nazivkomponente = 'Concrete'", "Code").Select(r => r["Kolicina"]));
+            Assert.Equal(0.5, Get<DataTable>("tableElements").Select("idelementa = 11")[0]["base_elevation"]);
             Assert.True(Get<Button>("buttonKomponenteElementi").Enabled && Get<Button>("buttonExport").Enabled && Get<Button>("buttonPrint").Enabled);
+            Assert.False(HoldsAPlanOpen());
+        }
+
+        [Fact]
+        public void OpenPlan_ThatFailsAfterAGoodOne_LeavesOnlyOpenPlanEnabled()
+        {
+            OpenAGoodThenABadPlan();
+            Assert.True(Get<Button>("buttonOpenPlan").Enabled);
+            Assert.False(Get<Button>("buttonElementi").Enabled || Get<Button>("buttonExport").Enabled || Get<Button>("buttonPrint").Enabled);
         }
 
         [Fact]
@@ -35,10 +46,10 @@ namespace ArchiCalc.Tests
 
         [Theory]
         [InlineData("ButtonElementiClick", "tableElements", 8)]
-        [InlineData("ButtonKomponenteClick", "tableKomponenteDis", 6)]
+        [InlineData("ButtonKomponenteClick", "tableKomponenteDis", 5)]
         [InlineData("ButtonRadoviClick", "tableRadovi", 3)]
         [InlineData("ButtonElementiKomponenteClick", "tableLinkElementiKomponente", 8)]
-        [InlineData("ButtonKomponenteElementiClick", "tableElComponents", 7)]
+        [InlineData("ButtonKomponenteElementiClick", "tableElComponents", 8)]
         public void ViewButtons_ShowTheirTableInTheGrid_AfterAnotherView(string button, string table, int rows)
         {
             Open();

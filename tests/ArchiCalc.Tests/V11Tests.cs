@@ -25,9 +25,18 @@ namespace ArchiCalc.Tests
             Open();
             Open();
             Assert.Equal(8, Get<DataTable>("tableElements").Rows.Count);
-            DataRow concrete = Get<DataTable>("tableKomponenteDis").Select("nazivkomponente = 'Concrete'")[0];
-            Assert.Equal(12.5, concrete["Kolicina"]);
+            Assert.Equal(new object[] { 12.5, 0.27 }, Get<DataTable>("tableKomponenteDis").Select("nazivkomponente = 'Concrete'", "Code").Select(r => r["Kolicina"]));
+            Assert.Equal(0.5, Get<DataTable>("tableElements").Select("idelementa = 11")[0]["base_elevation"]);
             Assert.True(Get<Button>("buttonElementiKomponente").Enabled && Get<Button>("buttonExport").Enabled && Get<Button>("buttonPrint").Enabled);
+        }
+
+        [Fact]
+        public void OpenPlan_ThatFailsAfterAGoodOne_LeavesOnlyOpenPlanEnabled()
+        {
+            OpenAGoodThenABadPlan();
+            Assert.True(Get<Button>("buttonOpenPlan").Enabled);
+            Assert.False(Get<ProgressBar>("progressBarWait").Visible);
+            Assert.False(Get<Button>("buttonElementi").Enabled || Get<Button>("buttonExport").Enabled || Get<Button>("buttonPrint").Enabled);
         }
 
         [Fact]
@@ -46,7 +55,7 @@ namespace ArchiCalc.Tests
             Assert.Equal(8, Get<DataGridView>("dataGridViewElementi").Rows.Count);
             Ui.Call(form, "buttonKomponente_Click");
             Assert.Equal(new[] { "dataGridViewKomponente" }, VisibleGrids());
-            Assert.Equal(7, Get<DataGridView>("dataGridViewKomponente").Rows.Count);
+            Assert.Equal(8, Get<DataGridView>("dataGridViewKomponente").Rows.Count);
             Ui.Call(form, "buttonRadovi_Click");
             Assert.Equal(new[] { "dataGridViewRadovi" }, VisibleGrids());
             Assert.Equal(3, Get<DataGridView>("dataGridViewRadovi").Rows.Count);

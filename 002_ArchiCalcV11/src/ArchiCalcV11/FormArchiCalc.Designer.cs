@@ -443,7 +443,7 @@ namespace ArchiCalcV11
             OdbcConnection odbcPlan = new OdbcConnection(connect);
 
             string sqlbeams = "SELECT (ID) as idelementa, ('Beam') as tipelementa, (USERID) as userid, (LAYER_ID) as layerid, (STORY_ID) as storyid, (HEIGHT) as height, (LENGTH) as length, (RIGHT_LENGTH) as length_A, (LEFT_LENGTH) as length_B, (WIDTH) as thickness, (VOLUME) as volume, (BOTTOM_SURFACE) as surface_A, (TOP_SURFACE) as surface_B, (SURFACE_OF_HOLES) as surface_of_holes_A, (SURFACE_OF_HOLE_EDGES) as surface_of_holes_B, (BASE_ELEVATION) as base_elevation FROM BEAMS";
-            string sqlcolumn = "SELECT (ID) as idelementa, ('Column') as tipelementa, (USERID) as userid, (LAYER_ID) as layerid, (STORY_ID) as storyid, (HEIGHT) as height, (CORE_DEPTH) as length, (CORE_WIDTH) as thickness, (VOLUME) as volume, (AREA) as surface_A, (COLUMN_ANGLE) as base_elevation FROM COLUMNS";
+            string sqlcolumn = "SELECT (ID) as idelementa, ('Column') as tipelementa, (USERID) as userid, (LAYER_ID) as layerid, (STORY_ID) as storyid, (HEIGHT) as height, (CORE_DEPTH) as length, (CORE_WIDTH) as thickness, (VOLUME) as volume, (AREA) as surface_A, (BASE_ELEVATION) as base_elevation FROM COLUMNS";
             string sqldoors = "SELECT (ID) as idelementa, ('Door') as tipelementa, (USERID) as userid, (LAYER_ID) as layerid, (STORY_ID) as storyid, (HEIGHT) as height, (WIDTH) as length, (FRAME_THICKNESS) as thickness, (VOLUME) as volume, (SURFACE) as surface_A, (BASE_ELEVATION) as base_elevation FROM DOORS";
             string sqlfills = "SELECT (ID) as idelementa, ('Fill') as tipelementa, (USERID) as userid, (LAYER_ID) as layerid, (STORY_ID) as storyid FROM FILLS";
             string sqlobjects = "SELECT (ID) as idelementa, ('Object') as tipelementa, (USERID) as userid, (LAYER_ID) as layerid, (STORY_ID) as storyid, (HEIGHT) as height, (LENGTH) as length, (WIDTH) as thickness, (BASE_ELEVATION) as base_elevation, (VOLUME) as volume, (SURFACE) as surface_A FROM OBJECTS";
@@ -705,11 +705,15 @@ namespace ArchiCalcV11
                     writer.WriteLine(ex.Message);
                     writer.WriteLine(DateTime.Now);
                 }
-                return;
+                throw;
+            }
+            finally {
+                odbcPlan.Close();
             }
 
             Elementi.Tables.Add(tableElements);
             Komponente.Tables.Add(tableKomponente);
+            tableKomponenteDis = tableKomponenteDis.DefaultView.ToTable(true, "nazivkomponente", "KeyCode", "Code");
             KomponenteDis.Tables.Add(tableKomponenteDis);
             Stories.Tables.Add(tableStories);
             Layers.Tables.Add(tableLayers);
@@ -733,7 +737,9 @@ namespace ArchiCalcV11
                 object sum;
                 string expression;
                 try {
-                    expression = "nazivkomponente = '" + tableKomponenteDis.Rows[yu]["nazivkomponente"].ToString().Replace("'", "''") + "'";
+                    expression = "nazivkomponente = '" + tableKomponenteDis.Rows[yu]["nazivkomponente"].ToString().Replace("'", "''") + "'"
+                        + " AND IsNull(KeyCode, '') = '" + tableKomponenteDis.Rows[yu]["KeyCode"].ToString().Replace("'", "''") + "'"
+                        + " AND IsNull(Code, '') = '" + tableKomponenteDis.Rows[yu]["Code"].ToString().Replace("'", "''") + "'";
                     sum = tableKomponente.Compute("Sum(Kolicina)", expression);
                 }
                 catch (Exception ex) {

@@ -76,6 +76,13 @@ namespace ArchiCalcV11 {
 
             //show wait
             buttonOpenPlan.Enabled = false;
+            // The sets were just emptied, so the lists stay closed until this plan has loaded.
+            buttonElementi.Enabled = false;
+            buttonKomponente.Enabled = false;
+            buttonRadovi.Enabled = false;
+            buttonElementiKomponente.Enabled = false;
+            buttonExport.Enabled = false;
+            buttonPrint.Enabled = false;
             progressBarWait.Show();
             progressBarWait.Visible = true;
 
@@ -88,7 +95,7 @@ namespace ArchiCalcV11 {
             // they all fill tableElements. Columns a kind does not select stay DBNull for that
             // kind's rows.
             string sqlbeams = "SELECT (ID) as idelementa, ('Beam') as tipelementa, (USERID) as userid, (LAYER_ID) as layerid, (STORY_ID) as storyid, (HEIGHT) as height, (LENGTH) as length, (RIGHT_LENGTH) as length_A, (LEFT_LENGTH) as length_B, (WIDTH) as thickness, (VOLUME) as volume, (BOTTOM_SURFACE) as surface_A, (TOP_SURFACE) as surface_B, (SURFACE_OF_HOLES) as surface_of_holes_A, (SURFACE_OF_HOLE_EDGES) as surface_of_holes_B, (BASE_ELEVATION) as base_elevation FROM BEAMS";
-            string sqlcolumn = "SELECT (ID) as idelementa, ('Column') as tipelementa, (USERID) as userid, (LAYER_ID) as layerid, (STORY_ID) as storyid, (HEIGHT) as height, (CORE_DEPTH) as length, (CORE_WIDTH) as thickness, (VOLUME) as volume, (AREA) as surface_A, (COLUMN_ANGLE) as base_elevation FROM COLUMNS";
+            string sqlcolumn = "SELECT (ID) as idelementa, ('Column') as tipelementa, (USERID) as userid, (LAYER_ID) as layerid, (STORY_ID) as storyid, (HEIGHT) as height, (CORE_DEPTH) as length, (CORE_WIDTH) as thickness, (VOLUME) as volume, (AREA) as surface_A, (BASE_ELEVATION) as base_elevation FROM COLUMNS";
             string sqldoors = "SELECT (ID) as idelementa, ('Door') as tipelementa, (USERID) as userid, (LAYER_ID) as layerid, (STORY_ID) as storyid, (HEIGHT) as height, (WIDTH) as length, (FRAME_THICKNESS) as thickness, (VOLUME) as volume, (SURFACE) as surface_A, (BASE_ELEVATION) as base_elevation FROM DOORS";
             string sqlfills = "SELECT (ID) as idelementa, ('Fill') as tipelementa, (USERID) as userid, (LAYER_ID) as layerid, (STORY_ID) as storyid FROM FILLS";
             string sqlobjects = "SELECT (ID) as idelementa, ('Object') as tipelementa, (USERID) as userid, (LAYER_ID) as layerid, (STORY_ID) as storyid, (HEIGHT) as height, (LENGTH) as length, (WIDTH) as thickness, (BASE_ELEVATION) as base_elevation, (VOLUME) as volume, (SURFACE) as surface_A FROM OBJECTS";
@@ -147,8 +154,8 @@ namespace ArchiCalcV11 {
             string sqlclzones = "SELECT (NAME) as nazivkomponente, (KEY_CODE) as KeyCode, (CODE) as Code, (QUANTITY) as Kolicina FROM COMPONENTS_OF_ZONES";
 
             // DISTINCT is applied per component table. A component used by both walls and slabs,
-            // for example, appears once from each query, so tableKomponenteDis can hold repeated
-            // names.
+            // for example, appears once from each query; the repeats are merged once all kinds
+            // are loaded.
             string sqlcldistbeams = "SELECT DISTINCT (NAME) as nazivkomponente, (KEY_CODE) as KeyCode, (CODE) as Code FROM COMPONENTS_OF_BEAMS";
             string sqlcldistcolumns = "SELECT DISTINCT (NAME) as nazivkomponente, (KEY_CODE) as KeyCode, (CODE) as Code FROM COMPONENTS_OF_COLUMNS";
             string sqlcldistdoors = "SELECT DISTINCT (NAME) as nazivkomponente, (KEY_CODE) as KeyCode, (CODE) as Code FROM COMPONENTS_OF_DOORS";
@@ -276,6 +283,9 @@ namespace ArchiCalcV11 {
                 odbcPlan.Open();
             }
             catch (Exception ex) {
+                progressBarWait.Visible = false;
+                buttonOpenPlan.Enabled = true;
+                MessageBox.Show(ex.Message);
                 using (StreamWriter writer = new StreamWriter("LogInfo.txt")) {
                     writer.WriteLine("Failed to open connection!");
                     writer.WriteLine(ex.Message);
@@ -286,6 +296,9 @@ namespace ArchiCalcV11 {
                     writer.WriteLine(DateTime.Now);
                 }
                 return;
+            }
+            finally {
+                odbcPlan.Close();
             }
 
             try {
@@ -379,6 +392,9 @@ namespace ArchiCalcV11 {
                 daLayersParse.Fill(tableLayers);
             }
             catch (Exception ex) {
+                progressBarWait.Visible = false;
+                buttonOpenPlan.Enabled = true;
+                MessageBox.Show(ex.Message);
                 using (StreamWriter writer = new StreamWriter("LogInfo.txt")) {
                     writer.WriteLine("Failed to Fill DataAdapter!");
                     writer.WriteLine(ex.Message);
@@ -396,6 +412,7 @@ namespace ArchiCalcV11 {
             // only one DataSet, so each table goes into exactly one DataSet.
             Elementi.Tables.Add(tableElements);
             Komponente.Tables.Add(tableKomponente);
+            tableKomponenteDis = tableKomponenteDis.DefaultView.ToTable(true, "nazivkomponente", "KeyCode", "Code");
             KomponenteDis.Tables.Add(tableKomponenteDis);
             Stories.Tables.Add(tableStories); 
             Layers.Tables.Add(tableLayers);
@@ -430,11 +447,11 @@ namespace ArchiCalcV11 {
                 try {
                     // Single quotes are doubled to form a valid DataTable filter literal. For
                     // example, the name O'Brien becomes nazivkomponente = 'O''Brien'.
-                    expression = "nazivkomponente = '" + tableKomponenteDis.Rows[yu]["nazivkomponente"].ToString().Replace("'", "''") + "'";
-                    // This sums Kolicina over every component row with the same name, across all
-                    // element kinds. For example, rows of 2.5 and 4 give 6.5. KeyCode and Code are
-                    // not part of the match, so every distinct row sharing a name receives the
-                    // same total.
+                    expression = "nazivkomponente = '" + tableKomponenteDis.Rows[yu]["nazivkomponente"].ToString().Replace("'", "''") + "'"
+                        + " AND IsNull(KeyCode, '') = '" + tableKomponenteDis.Rows[yu]["KeyCode"].ToString().Replace("'", "''") + "'"
+                        + " AND IsNull(Code, '') = '" + tableKomponenteDis.Rows[yu]["Code"].ToString().Replace("'", "''") + "'";
+                    // This sums Kolicina over every component row with the same name, KeyCode and
+                    // Code, across all element kinds. For example, rows of 2.5 and 4 give 6.5.
                     sum = tableKomponente.Compute("Sum(Kolicina)", expression);
                 }
                 catch (Exception ex) {
