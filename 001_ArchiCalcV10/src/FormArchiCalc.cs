@@ -1615,12 +1615,14 @@ namespace ArchiCalcV10
 			string foldername = new String('\0', 200);
 			
 				
-			// The binding source is disposed and the grid hidden before writing. The grid then no
-			// longer shows a table until a view button is pressed again.
+			// The binding source is disposed, a fresh one put in its place for the view buttons,
+			// and the grid hidden before writing. The grid then no longer shows a table until a
+			// view button is pressed again.
 			if(bindingSourcePlan.DataSource != null)
 				{
 				
 					bindingSourcePlan.Dispose();
+					bindingSourcePlan = new BindingSource(this.components);
 					dataGridViewPlan.Visible = false;
 			
 				}
