@@ -1835,7 +1835,7 @@ namespace ArchiCalcV10
 		/// The list is rebuilt before printing so that a changed combo selection or fit setting is
 		/// applied.
 		/// </summary>
-		void My_btnPrintClick(object sender, EventArgs e)
+		void M_btnPrintClick(object sender, EventArgs e)
 		{
 			FillList();	
 			m_list.Print();
@@ -2196,7 +2196,7 @@ namespace ArchiCalcV10
 			this.m_btnPrint.TabIndex = 17;
 			this.m_btnPrint.Text = "Print";
 			this.m_btnPrint.Visible = false;
-			this.m_btnPrint.Click += new System.EventHandler(this.My_btnPrintClick);
+			this.m_btnPrint.Click += new System.EventHandler(this.M_btnPrintClick);
 			// 
 			// FormArchiCalc
 			// 

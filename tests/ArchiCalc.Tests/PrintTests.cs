@@ -45,7 +45,7 @@ namespace ArchiCalc.Tests
         {
             string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
             DateTime start = DateTime.Now.AddSeconds(-1);
-            Ui.Call(form, V10 ? "My_btnPrintClick" : "m_btnPrint_Click");
+            Ui.Call(form, V10 ? "M_btnPrintClick" : "m_btnPrint_Click");
             for (int i = 0; i < 120; i++, Thread.Sleep(500))
             {
                 FileInfo pdf = Directory.Exists(folder) ? new DirectoryInfo(folder).GetFiles("*.pdf").FirstOrDefault(f => f.LastWriteTime > start) : null;

@@ -732,14 +732,14 @@ namespace ArchiCalcV11
             //calc totals
             tableKomponenteDis.Columns.Add("Kolicina", System.Type.GetType("System.Double"));
             int num = tableKomponenteDis.Rows.Count;
-            int yu = 0;
-            for (yu = 0; yu < num; yu++) {
+            int i = 0;
+            for (i = 0; i < num; i++) {
                 object sum;
                 string expression;
                 try {
-                    expression = "nazivkomponente = '" + tableKomponenteDis.Rows[yu]["nazivkomponente"].ToString().Replace("'", "''") + "'"
-                        + " AND IsNull(KeyCode, '') = '" + tableKomponenteDis.Rows[yu]["KeyCode"].ToString().Replace("'", "''") + "'"
-                        + " AND IsNull(Code, '') = '" + tableKomponenteDis.Rows[yu]["Code"].ToString().Replace("'", "''") + "'";
+                    expression = "nazivkomponente = '" + tableKomponenteDis.Rows[i]["nazivkomponente"].ToString().Replace("'", "''") + "'"
+                        + " AND IsNull(KeyCode, '') = '" + tableKomponenteDis.Rows[i]["KeyCode"].ToString().Replace("'", "''") + "'"
+                        + " AND IsNull(Code, '') = '" + tableKomponenteDis.Rows[i]["Code"].ToString().Replace("'", "''") + "'";
                     sum = tableKomponente.Compute("Sum(Kolicina)", expression);
                 }
                 catch (Exception ex) {
@@ -748,10 +748,10 @@ namespace ArchiCalcV11
                 }
                 string StrSum = sum.ToString();
                 if (StrSum != "") {
-                    tableKomponenteDis.Rows[yu]["Kolicina"] = Convert.ToDouble(StrSum);
+                    tableKomponenteDis.Rows[i]["Kolicina"] = Convert.ToDouble(StrSum);
                 }
                 else {
-                    tableKomponenteDis.Rows[yu]["Kolicina"] = 0.0;
+                    tableKomponenteDis.Rows[i]["Kolicina"] = 0.0;
                 }
             }
 

@@ -440,16 +440,16 @@ namespace ArchiCalcV11 {
             //calc totals
             tableKomponenteDis.Columns.Add("Kolicina", System.Type.GetType("System.Double"));
             int num = tableKomponenteDis.Rows.Count;
-            int yu = 0;
-            for (yu = 0; yu < num; yu++) {
+            int i = 0;
+            for (i = 0; i < num; i++) {
                 object sum;
                 string expression;
                 try {
                     // Single quotes are doubled to form a valid DataTable filter literal. For
                     // example, the name O'Brien becomes nazivkomponente = 'O''Brien'.
-                    expression = "nazivkomponente = '" + tableKomponenteDis.Rows[yu]["nazivkomponente"].ToString().Replace("'", "''") + "'"
-                        + " AND IsNull(KeyCode, '') = '" + tableKomponenteDis.Rows[yu]["KeyCode"].ToString().Replace("'", "''") + "'"
-                        + " AND IsNull(Code, '') = '" + tableKomponenteDis.Rows[yu]["Code"].ToString().Replace("'", "''") + "'";
+                    expression = "nazivkomponente = '" + tableKomponenteDis.Rows[i]["nazivkomponente"].ToString().Replace("'", "''") + "'"
+                        + " AND IsNull(KeyCode, '') = '" + tableKomponenteDis.Rows[i]["KeyCode"].ToString().Replace("'", "''") + "'"
+                        + " AND IsNull(Code, '') = '" + tableKomponenteDis.Rows[i]["Code"].ToString().Replace("'", "''") + "'";
                     // This sums Kolicina over every component row with the same name, KeyCode and
                     // Code, across all element kinds. For example, rows of 2.5 and 4 give 6.5.
                     sum = tableKomponente.Compute("Sum(Kolicina)", expression);
@@ -464,10 +464,10 @@ namespace ArchiCalcV11 {
                 // Compute returns DBNull when no rows match or all quantities are null. Its
                 // ToString is empty, which is stored as 0.0.
                 if (StrSum != "") {
-                    tableKomponenteDis.Rows[yu]["Kolicina"] = Convert.ToDouble(StrSum);
+                    tableKomponenteDis.Rows[i]["Kolicina"] = Convert.ToDouble(StrSum);
                 }
                 else {
-                    tableKomponenteDis.Rows[yu]["Kolicina"] = 0.0;
+                    tableKomponenteDis.Rows[i]["Kolicina"] = 0.0;
                 }
             }
 
